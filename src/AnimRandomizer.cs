@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class AnimRandomizer : MonoBehaviour {
+	
+	public AnimMover[] movers; //Tuodaan listalta kaikki movembentit
+	public AnimRotator[] rotators; //tuodaan kaikki rotatiot
+	private float randomSeed;
+	
+	// Use this for initialization
+	void Awake ()
+	{
+		// randomSeed starts at 0, so the offset ranges from -0.4 to 0.4 seconds.
+		randomSeed += Random.Range(-0.4f,0.4f);
+		if(movers != null && movers.Length > 0)
+		{
+			for(int i =0; i < movers.Length; i++)
+			{
+				// All movers and rotators get the same offset, so they stay in step with each
+				// other.
+				movers[i].duration += randomSeed;
+			}
+		}
+		
+		if(rotators != null && rotators.Length > 0)
+		{
+			for(int i =0; i < rotators.Length; i++)
+			{
+				rotators[i].Randomize(randomSeed);
+				rotators[i].duration += randomSeed;
+			}
+		}
+	}
+	
+
+}

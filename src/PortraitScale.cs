@@ -1,0 +1,74 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PortraitScale : MonoBehaviour {
+    public RectTransform me;
+    public Text myText;
+    private bool transformEnabled = false;
+    private bool textEnabled = false;
+
+    private int origFontSize = 40;
+    private int altFontSize = 22;
+    private Vector2 origScale = new Vector2(128, 48);
+    private Vector2 altScale = new Vector2(72, 27);
+
+    /// <summary>
+    /// Without an assigned RectTransform or Text, that part is skipped and the defaults stay
+    /// unused.
+    /// </summary>
+    void Awake () {
+        if (me != null) {
+            transformEnabled = true;
+        }
+        if (myText != null) {
+            textEnabled = true;
+        }
+        if (transformEnabled) {
+            origScale = me.sizeDelta;
+            // 1.778 is roughly 16:9; a 128x48 rect becomes 72x27 in portrait.
+            float x = origScale.x / 1.778f;
+            float y = origScale.y / 1.778f;
+            // Truncating to int drops fractions, so 40pt text becomes 22pt.
+            altScale = new Vector2((int)x, (int)y);
+        }
+        if (textEnabled) {
+            origFontSize = myText.fontSize;
+            float w = origFontSize / 1.778f;
+            altFontSize = (int)w;
+        }
+    }	
+
+    /// <summary>
+    /// Starts in the portrait sizes until Update checks the actual orientation.
+    /// </summary>
+    void Start () {
+        if (transformEnabled) {
+            me.sizeDelta = altScale;
+        }
+        if (textEnabled) {
+            myText.fontSize = altFontSize;
+        }
+    }
+
+    /// <summary>
+    /// Runs every frame so rotating the device swaps sizes at once; GeneralManager.Instance must
+    /// exist.
+    /// </summary>
+    private void Update () {
+        if (GeneralManager.Instance.isPortrait()) {
+            if (transformEnabled) {
+                me.sizeDelta = altScale;
+            }
+            if (textEnabled) {
+                myText.fontSize = altFontSize;
+            }            
+        } else {
+            if (transformEnabled) {
+                me.sizeDelta = origScale;
+            }
+            if (textEnabled) {
+                myText.fontSize = origFontSize;
+            }            
+        }        
+    }
+}
