@@ -22,7 +22,7 @@ public class VideoFXSetting : MonoBehaviour {
         paalla = PlayerPrefsX.GetBool("VideoFX");
     }
     
-    void SetEffects(bool setting)
+    public void SetEffects(bool setting)
     {
     	PlayerPrefsX.SetBool("VideoFX",setting);
     	paalla = setting;
