@@ -58,6 +58,7 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			Screen.SetResolution(1280, 720, true);
 			QualitySettings.SetQualityLevel(1, true);
+			Random.InitState(0);
 		}
 
 		public static void Frame(float seconds)
@@ -99,7 +100,11 @@ namespace UnityEngine
 				LoadScene();
 		}
 
-		static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }
+		// Once Destroy is called on it, a behaviour gets no more messages.
+		static bool Runs(MonoBehaviour b)
+		{
+			return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy && !pendingDestroy.Contains(b) && !pendingDestroy.Contains(b.gameObject);
+		}
 
 		static List<MonoBehaviour> Behaviours(bool activeOnly)
 		{
