@@ -6,9 +6,9 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-	public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad }
+	public enum Ease { Unset, Linear, InOutSine, OutQuad }
 	public enum LoopType { Restart, Yoyo }
-	public enum LogBehaviour { Default, Verbose, ErrorsOnly }
+	public enum LogBehaviour { Default, ErrorsOnly }
 
 	public class Tween
 	{
@@ -40,11 +40,7 @@ namespace DG.Tweening
 			switch (ease)
 			{
 				case Ease.Linear: return t;
-				case Ease.InSine: return 1f - Mathf.Cos(t * Mathf.PI / 2f);
-				case Ease.OutSine: return Mathf.Sin(t * Mathf.PI / 2f);
 				case Ease.InOutSine: return (1f - Mathf.Cos(Mathf.PI * t)) / 2f;
-				case Ease.InQuad: return t * t;
-				case Ease.InOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
 				default: return t * (2f - t); // OutQuad, the default ease
 			}
 		}
