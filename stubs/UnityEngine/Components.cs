@@ -156,16 +156,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		// The first active camera tagged MainCamera.
-		public static Camera main
-		{
-			get
-			{
-				foreach (var go in EngineHost.objects)
-					if (go.activeInHierarchy && go.CompareTag("MainCamera") && go.GetComponent<Camera>() != null)
-						return go.GetComponent<Camera>();
-				return null;
-			}
-		}
+		public static Camera main { get { return Array.Find(FindObjectsOfType<Camera>(), c => c.tag == "MainCamera"); } }
 	}
 
 	public class AnimationState

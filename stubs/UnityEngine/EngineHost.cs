@@ -68,13 +68,13 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 
-			var live = Behaviours(true);
+			var live = Object.FindObjectsOfType<MonoBehaviour>();
 			foreach (var b in live)
 				if (!b.started && Runs(b)) { b.started = true; Send(b, "Start"); }
 			foreach (var b in live)
 				if (b.started && Runs(b)) Send(b, "Update");
 
-			foreach (var b in Behaviours(false))
+			foreach (var b in AllBehaviours())
 			{
 				foreach (var i in b.invokes.ToArray())
 				{
@@ -91,7 +91,7 @@ namespace UnityEngine
 			Physics(Time.deltaTime);
 
 			labels.Clear();
-			foreach (var b in Behaviours(true))
+			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
 				if (Runs(b)) Send(b, "OnGUI");
 			click = null;
 
@@ -106,13 +106,13 @@ namespace UnityEngine
 			return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy && !pendingDestroy.Contains(b) && !pendingDestroy.Contains(b.gameObject);
 		}
 
-		static List<MonoBehaviour> Behaviours(bool activeOnly)
+		// Inactive objects' behaviours too, as their invokes still run.
+		static List<MonoBehaviour> AllBehaviours()
 		{
 			var list = new List<MonoBehaviour>();
 			foreach (var go in objects.ToArray())
-				if (!activeOnly || go.activeInHierarchy)
-					foreach (var c in go.components)
-						if (c is MonoBehaviour m) list.Add(m);
+				foreach (var c in go.components)
+					if (c is MonoBehaviour m) list.Add(m);
 			return list;
 		}
 
@@ -198,20 +198,25 @@ namespace UnityEngine
 					if ((a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius)
 						now.Add((a, b));
 				}
-			foreach (var p in now)
-				Touch(p, touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
-			foreach (var p in touching)
-				if (!now.Contains(p) && p.Item1.gameObject.activeInHierarchy && p.Item2.gameObject.activeInHierarchy)
-					Touch(p, "OnTriggerExit");
+			foreach (var (a, b) in now)
+				Touch(a, b, touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter");
+			foreach (var (a, b) in touching)
+				if (!now.Contains((a, b)) && a.gameObject.activeInHierarchy && b.gameObject.activeInHierarchy)
+					Touch(a, b, "OnTriggerExit");
 			touching = now;
 		}
 
-		static void Touch((Collider a, Collider b) p, string message)
+		static void Touch(Collider a, Collider b, string message)
 		{
-			foreach (var c in p.a.gameObject.components.ToArray())
-				if (c is MonoBehaviour m && p.a.gameObject.activeInHierarchy) Send(m, message, p.b);
-			foreach (var c in p.b.gameObject.components.ToArray())
-				if (c is MonoBehaviour m && p.b.gameObject.activeInHierarchy) Send(m, message, p.a);
+			Tell(a, b, message);
+			Tell(b, a, message);
+		}
+
+		// The behaviours on the collider's object, while it is active, get the message about the other.
+		static void Tell(Collider to, Collider other, string message)
+		{
+			foreach (var c in to.gameObject.components.ToArray())
+				if (c is MonoBehaviour m && to.gameObject.activeInHierarchy) Send(m, message, other);
 		}
 
 		static void DestroyPending()
