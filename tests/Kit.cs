@@ -31,10 +31,15 @@ public abstract class Kit : IDisposable
 		return col;
 	}
 
-	// A collider on a layer that arrives at the position on the next frame.
+	// A collider on a layer that arrives at the position on the next frame, with a Rigidbody as the
+	// player's car has.
 	protected static Collider Visit(Vector3 position, int layer = 9)
 	{
-		return Make<Collider>(c => c.transform.position = position, layer);
+		return Make<Collider>(c =>
+		{
+			c.transform.position = position;
+			c.gameObject.AddComponent<Rigidbody>().useGravity = false;
+		}, layer);
 	}
 
 	protected static void Run(float seconds, float dt = 0.02f)

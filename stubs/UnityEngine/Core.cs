@@ -108,10 +108,14 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return components.Find(type.IsInstanceOfType); }
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		// The object itself is always searched; its children only while they are active.
 		public T[] GetComponentsInChildren<T>()
 		{
 			var found = new List<T>();
-			EngineHost.Walk(this, g => { foreach (var c in g.components) if (c is T t) found.Add(t); });
+			foreach (var c in components)
+				if (c is T t) found.Add(t);
+			foreach (var child in transform.children)
+				if (child.gameObject.active) found.AddRange(child.gameObject.GetComponentsInChildren<T>());
 			return found.ToArray();
 		}
 	}

@@ -179,6 +179,7 @@ namespace UnityEngine
 			Send(m, on ? "OnEnable" : "OnDisable");
 		}
 
+		// Trigger messages need a Rigidbody on at least one of the two objects, as in Unity.
 		static void Physics(float dt)
 		{
 			var colliders = new List<Collider>();
@@ -195,7 +196,8 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider a = colliders[i], b = colliders[j];
-					if ((a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius)
+					if ((a.isTrigger || b.isTrigger) && (a.GetComponent<Rigidbody>() || b.GetComponent<Rigidbody>())
+						&& Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius)
 						now.Add((a, b));
 				}
 			foreach (var (a, b) in now)
