@@ -6,9 +6,9 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-	public enum Ease { Unset, Linear, InOutSine, OutQuad }
+	public enum Ease { Unset, Linear }
 	public enum LoopType { Restart, Yoyo }
-	public enum LogBehaviour { Default, ErrorsOnly }
+	public enum LogBehaviour { ErrorsOnly }
 
 	public class Tween
 	{
@@ -40,7 +40,6 @@ namespace DG.Tweening
 			switch (ease)
 			{
 				case Ease.Linear: return t;
-				case Ease.InOutSine: return (1f - Mathf.Cos(Mathf.PI * t)) / 2f;
 				default: return t * (2f - t); // OutQuad, the default ease
 			}
 		}

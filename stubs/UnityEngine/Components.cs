@@ -11,7 +11,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public float mass = 1f, maxAngularVelocity = 7f;
+		public float maxAngularVelocity = 7f;
 		public bool useGravity = true;
 		bool kinematic;
 
@@ -22,15 +22,10 @@ namespace UnityEngine
 			set { kinematic = value; if (value) velocity = angularVelocity = Vector3.zero; }
 		}
 
+		// Every body weighs 1, so a force acts as an acceleration and an impulse as a velocity change.
 		Vector3 Change(Vector3 f, ForceMode mode)
 		{
-			switch (mode)
-			{
-				case ForceMode.Force: return f * Time.deltaTime / mass;
-				case ForceMode.Acceleration: return f * Time.deltaTime;
-				case ForceMode.Impulse: return f / mass;
-				default: return f;
-			}
+			return mode == ForceMode.Force || mode == ForceMode.Acceleration ? f * Time.deltaTime : f;
 		}
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
@@ -93,15 +88,13 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Shader shader;
 		public Color color = Color.white;
 		public Texture mainTexture;
 		readonly Dictionary<int, float> floats = new Dictionary<int, float>();
 
-		public Material(Shader shader) { this.shader = shader; name = shader.name; }
+		public Material(Shader shader) { name = shader.name; }
 		public Material(Material source)
 		{
-			shader = source.shader;
 			name = source.name;
 			color = source.color;
 			mainTexture = source.mainTexture;
@@ -114,11 +107,11 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
+		public Rendering.ShadowCastingMode shadowCastingMode;
 		Material shared;
 		bool own;
 
-		public Material sharedMaterial { get { return shared; } set { shared = value; own = false; } }
+		public Material sharedMaterial { get { return shared; } }
 		// Reading it gives this renderer its own copy of the shared material.
 		public Material material
 		{
@@ -198,5 +191,5 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-	public enum ShadowCastingMode { Off, On }
+	public enum ShadowCastingMode { Off }
 }

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 
-	public enum HideFlags { None = 0, DontSave = 52 }
+	public enum HideFlags { DontSave = 52 }
 
 	public class Object
 	{
@@ -228,7 +228,7 @@ namespace UnityEngine
 			get { return m_Parent == null ? localRotation : m_Parent.rotation * localRotation; }
 			set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
