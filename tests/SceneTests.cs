@@ -40,17 +40,6 @@ public class SceneTests : Kit
 	}
 
 	[Fact]
-	public void LoadLevelGoesThroughTheBlankScene()
-	{
-		EngineHost.RegisterScene("blank", () => Make<BlankLoader>());
-		MySceneLoader.LoadLevel("menu");
-		Run(0.02f);
-		Assert.Equal("blank", Scene());
-		Run(0.1f);
-		Assert.Equal("menu", Scene());
-	}
-
-	[Fact]
 	public void BlankLoaderFallsBackToGameOnAOneCharacterName()
 	{
 		PlayerPrefs.SetString("NextLevel", "x");

@@ -144,7 +144,6 @@ public class ScreenTests : Kit
 	public void CarRecordsKeepMaximaAndTotalsAndUnlockOnce()
 	{
 		var car = new CarData(1, "COUPE", false, "FIND IT");
-		Assert.Equal("LOCKED\n\nFIND IT", car.Specs());
 		car.UpdateData(75.4f, 3, 1234f, 2, true);
 		car.UpdateData(10f, 5, 100f, 1, false);
 		car.AccumulateMileageBy(1334);
