@@ -48,6 +48,11 @@ public class LooksTests : Kit
 		target.position = new Vector3(50, 0, 0);
 		Run(0.02f);
 		Assert.Equal(new Vector3(1, 0, 0), follower.transform.position);
+		follower.SetTarget(target);
+		Run(0.82f);
+		target.position = new Vector3(51, 0, 0);
+		Run(0.02f);
+		Assert.Equal(new Vector3(50, 0, 0), follower.transform.position);
 		var scale = Make<ScaleMe>();
 		scale.DoScale(true);
 		Assert.Equal(Vector3.one * 2.6f, scale.transform.localScale);
@@ -192,6 +197,8 @@ public class LooksTests : Kit
 		Assert.Same(first, swap.rendi.material.mainTexture);
 		Assert.True(wheel.GetComponent<Rigidbody>().angularVelocity.x < 0f);
 		Assert.Equal(0.05f, wheel.motionVectorRenderer.material.GetFloat(Shader.PropertyToID("_MotionAmount")), 3);
+		Run(0.16f);
+		Assert.False(blinky.visibleMesh.enabled);
 		blinky.SwitchOn(false);
 		Run(1f);
 		Assert.True(blinky.visibleMesh.enabled);

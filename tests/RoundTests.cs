@@ -94,6 +94,14 @@ public class RoundTests : Kit
 		Assert.Equal(5, marks.Length);
 		Assert.Equal(new Vector3(3.2f, 0.02f, 0), marks[1].mesh.vertices[3]);
 		Assert.True(marker.isSkidding() && smoke.enableEmission);
+		marker.transform.position = new Vector3(3, 0, 1);
+		Run(0.02f);
+		marker.transform.position = new Vector3(3, 0, 10);
+		Run(0.02f);
+		marks = Object.FindObjectsOfType<MeshFilter>();
+		Vector3[] last = marks[4].mesh.vertices, joined = marks[5].mesh.vertices, apart = marks[6].mesh.vertices;
+		Assert.Equal((last[3], last[2]), (joined[0], joined[1]));
+		Assert.Equal((apart[3], apart[2]), (apart[0], apart[1]));
 	}
 
 	[Fact]
@@ -114,8 +122,9 @@ public class RoundTests : Kit
 		var death = gm.player.gameObject.AddComponent<PlayerDeath>();
 		Run(1.5f);
 		death.gameObject.SetActive(false);
-		gm.GameOver();
 		Assert.True(gm.isGameOver());
+		death.gameObject.SetActive(true);
+		death.gameObject.SetActive(false);
 		Assert.Equal("GAMES PLAYED: 1\nTIME RECORD: 00:01\nTOTAL TIME: 00:01\nCRASH RECORD: 0\nTOTAL CRASHES CAUSED: 0"
 			+ "\nDISTANCE RECORD: 14 m\nODOMETER: 14 m\nITEMS PICKED: 0\nSPECIALS FOUND: 0", general.getCurrentCarSpecs());
 	}
@@ -172,6 +181,7 @@ public class RoundTests : Kit
 	[Fact]
 	public void ASwatUnitAppearsAheadAlongThePlayersVelocityAndTheNextCallIsScheduled()
 	{
+		General();
 		var gm = Manager(new Vector3(0, 0, 10));
 		gm.swatDelay = 0.5f;
 		Make<SpawnSwat>(s => s.enemyPrefab = Make<CopAI>(prefab: true).gameObject);
@@ -183,12 +193,17 @@ public class RoundTests : Kit
 		Assert.False(gm.CallSwat());
 		Run(1f);
 		Assert.True(gm.CallSwat());
+		unit.gameObject.SetActive(false);
+		gm.GameOver();
+		Run(1f);
+		Assert.Empty(Object.FindObjectsOfType<CopAI>());
 	}
 
 	[Fact]
 	public void TheTornadoHidesThenAppearsRightOfThePlayerChasesAndHeadsAway()
 	{
-		Manager();
+		General();
+		var gm = Manager();
 		var tornado = Make<Tornado>().transform;
 		Run(0.1f);
 		Assert.Equal(-999f, tornado.position.y);
@@ -199,6 +214,11 @@ public class RoundTests : Kit
 		float z = tornado.position.z;
 		Run(20f, 0.1f);
 		Assert.True(tornado.position.z > z + 10f);
+		Run(24f, 0.1f);
+		z = tornado.position.z;
+		gm.GameOver();
+		Run(2.5f, 0.1f);
+		Assert.True(tornado.position.z > z + 3f);
 	}
 
 	[Fact]
@@ -210,6 +230,7 @@ public class RoundTests : Kit
 		var tagged = Enemy(new Vector3(3, 0, 5), "Enemy");
 		var other = Enemy(new Vector3(-3, 0, 5), "Untagged");
 		var far = Enemy(new Vector3(0, 0, 50), "Enemy");
+		var offMask = Enemy(new Vector3(0, 0, -5), "Enemy", 11);
 		var bullet = Make<BulletRB>(b =>
 		{
 			b.rb = b.gameObject.AddComponent<Rigidbody>();
@@ -224,10 +245,13 @@ public class RoundTests : Kit
 		Assert.Empty(Object.FindObjectsOfType<BulletRB>());
 		Assert.Single(Object.FindObjectsOfType<ParticleSystem>());
 		Assert.False(tagged.activeSelf);
-		Assert.True(far.activeSelf);
+		Assert.True(far.activeSelf && offMask.activeSelf);
 		Assert.True(other.GetComponent<Rigidbody>().velocity.x < 0f);
+		Assert.Equal(Vector3.zero, offMask.GetComponent<Rigidbody>().velocity);
+		Run(0.46f);
+		Assert.Single(Object.FindObjectsOfType<BulletRB>());
 		gm.GameOver();
-		Run(1.5f);
+		Run(1.04f);
 		Assert.Empty(Object.FindObjectsOfType<BulletRB>());
 	}
 
@@ -297,6 +321,10 @@ public class RoundTests : Kit
 		gm.nameText = Make<Text>();
 		var sfx = Make<AudioSource>();
 		Make<TriggerUnlock>(u => { u.unlockSFX = sfx; Trigger(u); });
+		Visit(Vector3.zero, 8);
+		Run(0.1f);
+		Assert.False(general.isUnlocked("COUPE") || sfx.isPlaying);
+		Assert.Equal("", gm.nameText.text);
 		Visit(Vector3.zero);
 		Run(0.1f);
 		Assert.True(general.isUnlocked("COUPE"));
@@ -315,10 +343,10 @@ public class RoundTests : Kit
 	[Fact]
 	public void TheSecretAchievementIsLoggedOnceForLayer9()
 	{
+		Make<DebugAchievement>(a => Trigger(a));
+		Assert.Empty(Logged(() => { Visit(Vector3.zero, 8); Run(0.04f); }));
 		string log = Logged(() =>
 		{
-			Make<DebugAchievement>(a => Trigger(a));
-			Visit(Vector3.zero, 8);
 			var car = Visit(Vector3.zero);
 			Run(0.04f);
 			car.transform.position = new Vector3(50, 0, 0);
@@ -337,10 +365,17 @@ public class RoundTests : Kit
 		var first = Make<Waypoint>(w => Trigger(w));
 		var second = Make<Waypoint>(w => { Trigger(w); w.transform.position = new Vector3(50, 0, 0); });
 		Make<Helipad>(p => { p.waypoints = new[] { first, second }; p.heliCtrl = heli; });
+		Visit(Vector3.zero, 8);
+		Run(0.1f);
+		Assert.False(first.isVisited());
 		var car = Visit(Vector3.zero);
 		Run(0.1f);
 		Assert.True(first.isVisited());
-		Run(8.1f);
+		Run(4f);
+		car.transform.position = new Vector3(20, 0, 0);
+		Run(0.1f);
+		car.transform.position = Vector3.zero;
+		Run(4f);
 		Assert.False(first.isVisited());
 		car.transform.position = new Vector3(50, 0, 0);
 		Run(0.1f);
@@ -352,6 +387,12 @@ public class RoundTests : Kit
 		Assert.Equal(0f, heli.transform.position.y);
 		Run(0.5f);
 		Assert.True(heli.transform.position.y > 0f);
+		heli.engineSound = Make<AudioSource>();
+		car.transform.position = new Vector3(50, 0, 0);
+		Run(0.1f);
+		car.transform.position = Vector3.zero;
+		Run(0.1f);
+		Assert.False(heli.engineSound.isPlaying);
 	}
 
 	[Fact]
@@ -367,13 +408,13 @@ public class RoundTests : Kit
 		Assert.NotSame(gm.godMat, own);
 		Visit(Vector3.zero);
 		bool god = false;
-		for (int i = 0; i < 25; i++)
+		// At 0.03 s frames the blink swaps seven times, so only its last paint brings back its own.
+		for (int i = 0; i < 21; i++)
 		{
-			EngineHost.Frame(0.02f);
+			EngineHost.Frame(0.03f);
 			god |= rend.sharedMaterial == gm.godMat;
 		}
 		Assert.True(god);
-		Run(0.2f);
 		Assert.Same(own, rend.sharedMaterial);
 	}
 
