@@ -183,11 +183,17 @@ namespace UnityEngine
 		static void Physics(float dt)
 		{
 			var colliders = new List<Collider>();
+			var bodies = new HashSet<GameObject>();
 			foreach (var go in objects.ToArray())
 			{
 				if (!go.activeInHierarchy)
 					continue;
-				go.GetComponent<Rigidbody>()?.Step(dt);
+				var rb = go.GetComponent<Rigidbody>();
+				if (rb != null)
+				{
+					rb.Step(dt);
+					bodies.Add(go);
+				}
 				foreach (var c in go.components)
 					if (c is Collider col && col.enabled) colliders.Add(col);
 			}
@@ -196,7 +202,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider a = colliders[i], b = colliders[j];
-					if ((a.isTrigger || b.isTrigger) && (a.GetComponent<Rigidbody>() || b.GetComponent<Rigidbody>())
+					if ((a.isTrigger || b.isTrigger) && (bodies.Contains(a.gameObject) || bodies.Contains(b.gameObject))
 						&& Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius)
 						now.Add((a, b));
 				}
