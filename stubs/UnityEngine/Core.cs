@@ -115,7 +115,7 @@ namespace UnityEngine
 			foreach (var c in components)
 				if (c is T t) found.Add(t);
 			foreach (var child in transform.children)
-				if (child.gameObject.active) found.AddRange(child.gameObject.GetComponentsInChildren<T>());
+				if (child.gameObject.activeInHierarchy) found.AddRange(child.gameObject.GetComponentsInChildren<T>());
 			return found.ToArray();
 		}
 	}
