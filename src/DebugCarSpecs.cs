@@ -33,9 +33,7 @@ public class DebugCarSpecs : MonoBehaviour
 
 			}
 
+			myText.text = GeneralManager.Instance.getCurrentCarSpecs ();
 		}
-
-		// This call runs even when the manager null check above fails.
-		myText.text = GeneralManager.Instance.getCurrentCarSpecs ();
 	}
 }

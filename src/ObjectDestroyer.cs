@@ -6,12 +6,12 @@ public class ObjectDestroyer : MonoBehaviour {
     private bool isDone;
     public bool randomize;
     private void OnEnable() {
+        float time = lifespan;
         if (randomize) {
-            // Randomizing overwrites lifespan itself, so each re-enable shrinks it further toward
-            // half of the last value.
-            lifespan = Random.Range(lifespan / 2, lifespan);
+            // Randomizes a copy, so each re-enable draws from half to all of the set lifespan.
+            time = Random.Range(lifespan / 2, lifespan);
         }
-        Invoke("Destroy", lifespan);
+        Invoke("Destroy", time);
     }
     /// <summary>
     /// Deactivates rather than destroys, so pooled objects can be reused.

@@ -135,8 +135,8 @@ public class SkidmarkerCS : MonoBehaviour
         mesh.triangles = tris;
         mesh.RecalculateNormals();
         mesh.uv = uvs;
-        // Clears the pooled object's previous mesh before swapping in the new one.
-        go.GetComponent<MeshFilter>().mesh.Clear();
+        // Destroys the pooled object's previous mesh before swapping in the new one.
+        Destroy(go.GetComponent<MeshFilter>().mesh);
         go.GetComponent<MeshFilter>().mesh = mesh;
 
         go.SetActive(true);

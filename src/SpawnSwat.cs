@@ -84,9 +84,13 @@ public class SpawnSwat : MonoBehaviour
 
     void PlayerVeloSpawn()
     {
-        // A zero player velocity normalizes to zero, so the unit appears on top of the player.
         Vector3 randPos = GameManager.Instance.getPlayerVelocity().normalized * radius;
         randPos.y = 0;
+        // A player standing still has no heading, so the unit goes on the circle around them.
+        if (randPos == Vector3.zero) {
+            CircleSpawn();
+            return;
+        }
 
         Vector3 enemyPos = player.position+randPos;
         // Faces back toward the player, since the offset points away from them.

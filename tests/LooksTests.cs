@@ -99,6 +99,12 @@ public class LooksTests : Kit
 		var delayed = Make<DestroyDelayCS>(d => { d.delay = 1f; d.explosionPrefab = boom.transform; });
 		var fallen = Make<DestroyFallen>();
 		var timed = Make<ObjectDestroyer>(o => o.lifespan = 0.5f);
+		var pooled = Make<ObjectDestroyer>(o => o.randomize = true);
+		for (int i = 0; i < 9; i++)
+		{
+			pooled.gameObject.SetActive(false);
+			pooled.gameObject.SetActive(true);
+		}
 		var removed = Make<RemoveOnDisable>();
 		var particles = Make<ParticleSystem>();
 		var helper = Make<PooledParticleHelper>(p => p.myParticles = particles);
@@ -108,7 +114,7 @@ public class LooksTests : Kit
 		Run(0.52f);
 		Assert.False(fallen.gameObject.activeSelf || timed.gameObject.activeSelf);
 		Assert.True(removed == null);
-		Assert.True(delayed.gameObject.activeSelf);
+		Assert.True(delayed.gameObject.activeSelf && pooled.gameObject.activeSelf);
 		Run(0.5f);
 		Assert.False(delayed.gameObject.activeSelf);
 		helper.gameObject.SetActive(false);

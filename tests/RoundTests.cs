@@ -102,6 +102,10 @@ public class RoundTests : Kit
 		Vector3[] last = marks[4].mesh.vertices, joined = marks[5].mesh.vertices, apart = marks[6].mesh.vertices;
 		Assert.Equal((last[3], last[2]), (joined[0], joined[1]));
 		Assert.Equal((apart[3], apart[2]), (apart[0], apart[1]));
+		Mesh used = marks[0].mesh;
+		marks[0].gameObject.SetActive(false);
+		Run(0.02f);
+		Assert.True(used == null && marks[0].mesh.vertices != null);
 	}
 
 	[Fact]
@@ -193,6 +197,12 @@ public class RoundTests : Kit
 		Assert.False(gm.CallSwat());
 		Run(1f);
 		Assert.True(gm.CallSwat());
+		unit.gameObject.SetActive(false);
+		gm.player.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		Run(1f);
+		Vector3 offset = unit.position - gm.player.position;
+		Assert.Equal(90f, offset.magnitude, 0);
+		Assert.True(Vector3.Distance(-offset.normalized, unit.forward) < 1e-3f);
 		unit.gameObject.SetActive(false);
 		gm.GameOver();
 		Run(1f);

@@ -34,6 +34,9 @@ public class ScreenTests : Kit
 	[Fact]
 	public void SizesFollowTheScreensOrientation()
 	{
+		var specs = Make<DebugCarSpecs>(s => s.myText = Make<Text>());
+		Run(0.02f);
+		Assert.Equal("", specs.myText.text);
 		General();
 		var dynamic = Make<DynamicScale>(d => d.me = Make<RectTransform>(r => r.sizeDelta = new Vector2(16, 16)));
 		var portrait = Make<PortraitScale>(p =>
@@ -41,7 +44,6 @@ public class ScreenTests : Kit
 			p.me = Make<RectTransform>(r => r.sizeDelta = new Vector2(128, 48));
 			p.myText = Make<Text>(t => t.fontSize = 40);
 		});
-		var specs = Make<DebugCarSpecs>(s => s.myText = Make<Text>());
 		Run(0.02f);
 		Assert.Equal((28f, 128f, 40, 28), (dynamic.me.sizeDelta.x, portrait.me.sizeDelta.x, portrait.myText.fontSize, specs.myText.fontSize));
 		Screen.SetResolution(720, 1280, true);
