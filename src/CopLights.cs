@@ -25,6 +25,8 @@ public class CopLights : MonoBehaviour
 		// jos jompikumpi on tuntemattomasta syystä tuhottu, tuhotaan koko scripti
 		if (blue == null || red == null || blue.GetComponent<Renderer>()==null || red.GetComponent<Renderer>()==null)
 		{
+			// Destroy is deferred, so Update is stopped now.
+			enabled = false;
 			Destroy (this);
 			return;
 		}

@@ -28,8 +28,11 @@ public class DebugPostProcess : MonoBehaviour
 			return;
 		}
 
-        // Works on a copy so toggling bloom and LUT never changes the shared profile asset.
-        m_Profile = Instantiate(behaviour.profile);
+        // Works on a copy so toggling bloom and LUT never changes the shared profile asset; the
+        // copy is made once and kept across re-enables.
+        if (m_Profile == null) {
+            m_Profile = Instantiate(behaviour.profile);
+        }
         behaviour.profile = m_Profile;
 
 

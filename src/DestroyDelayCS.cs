@@ -20,10 +20,11 @@ public class DestroyDelayCS : MonoBehaviour
         if (manualTrigger)
             return;
 
+        float time = delay;
         if (randomize)
-            delay += Random.Range(-delay / 5, delay / 5);
+            time += Random.Range(-delay / 5, delay / 5);
 
-        Invoke("Perform", delay);
+        Invoke("Perform", time);
     }
 
     void OnDisable()

@@ -31,7 +31,7 @@ public class ResolutionPreset : MonoBehaviour {
                 Screen.SetResolution(h, w, true);
             }
             //store resolution result to PlayerPrefs
-            string currentReso = Screen.width + "x" + Screen.height;
+            string currentReso = x > y ? w + "x" + h : h + "x" + w;
             PlayerPrefs.SetString("CurrentResolution", currentReso);
         }
         //loads scene "splash", refreshes timescale

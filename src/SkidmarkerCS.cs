@@ -48,9 +48,10 @@ public class SkidmarkerCS : MonoBehaviour
             skidding = false;
         }
 
-        // smoke is only assigned in Start when GameManager.Instance exists, so without it this
-        // line throws every frame.
-        smoke.enableEmission = skidding;
+        // smoke is only assigned in Start when GameManager.Instance exists.
+        if (smoke) {
+            smoke.enableEmission = skidding;
+        }
     }
 
     public void DisableMe() {
