@@ -84,23 +84,20 @@ public class SkidmarkerCS : MonoBehaviour
 
         };
 
-        var rotation =
-            Quaternion.Euler(transform.eulerAngles.x,
-                transform.eulerAngles.y,
-                transform.eulerAngles.z);
+        var rotation = Quaternion.Euler(transform.eulerAngles);
 
-        var v30 = new Vector3(markWidth, 0.02f, 0);
-        var v31 = new Vector3(-markWidth, 0.02f, 0);
+        var rightOffset = new Vector3(markWidth, 0.02f, 0);
+        var leftOffset = new Vector3(-markWidth, 0.02f, 0);
         var p = transform.position;
 
         // First quad of a new skid is degenerate (pairs of equal corners); it only seeds lastPos
         // for the next segment.
         if (!skidding)
         {
-            verts[0] = p + rotation * v30;
-            verts[1] = p + rotation * v31;
-            verts[2] = p + rotation * v31;
-            verts[3] = p + rotation * v30;
+            verts[0] = p + rotation * rightOffset;
+            verts[1] = p + rotation * leftOffset;
+            verts[2] = p + rotation * leftOffset;
+            verts[3] = p + rotation * rightOffset;
             lastPos[0] = verts[2];
             lastPos[1] = verts[3];
             skidding = true;
@@ -115,7 +112,7 @@ public class SkidmarkerCS : MonoBehaviour
             }
             else
             {
-                verts[0] = p + rotation * v30;
+                verts[0] = p + rotation * rightOffset;
             }
             if ((p - lastPos[0]).magnitude < markWidth * 10)
             {
@@ -123,10 +120,10 @@ public class SkidmarkerCS : MonoBehaviour
             }
             else
             {
-                verts[1] = p + rotation * v31;
+                verts[1] = p + rotation * leftOffset;
             }
-            verts[2] = p + rotation*v31;
-            verts[3] = p + rotation*v30;
+            verts[2] = p + rotation*leftOffset;
+            verts[3] = p + rotation*rightOffset;
             // Remember the trailing edge so the next quad starts where this one ended.
             lastPos[0] = verts[2];
             lastPos[1] = verts[3];
