@@ -8,13 +8,13 @@ public class DoTweenBlink : MonoBehaviour
     public Renderer rendi;
 
     float		    initValue = 1.0f;
-    float		    startValue	   = 1.0f;
+    float		    currentValue	   = 1.0f;
     public float	duration	   = 1.0f;
 
     float		    endValue	   = 3.0f;
     public float	treshold	   = 0.1f;
 
-    bool testBool;
+    bool highPhase;
     public bool negative;
 
     // Use this for initialization
@@ -27,12 +27,12 @@ public class DoTweenBlink : MonoBehaviour
         else if (treshold >= duration)
             treshold = duration - 0.1f;
 
-        initValue = startValue;
+        initValue = currentValue;
         DOTween.Init(false, true, LogBehaviour.ErrorsOnly);
-        // Tweens startValue from 1 to 3 forever; the loop type decides whether it runs back or
+        // Tweens currentValue from 1 to 3 forever; the loop type decides whether it runs back or
         // restarts.
-        DOTween.To(() => startValue,
-                   x => startValue = x,
+        DOTween.To(() => currentValue,
+                   x => currentValue = x,
                    endValue,
                    duration)
                .SetEase(myEase)
@@ -44,12 +44,12 @@ public class DoTweenBlink : MonoBehaviour
     {
         // Between the two thresholds the flag keeps its last value, so the renderer does not
         // flicker at a single boundary.
-        if (startValue > endValue - treshold)
-            testBool = true;
-        else if (startValue < initValue + treshold)
-            testBool = false;
+        if (currentValue > endValue - treshold)
+            highPhase = true;
+        else if (currentValue < initValue + treshold)
+            highPhase = false;
 
         // With negative off, the renderer shows while the flag is false.
-        rendi.enabled = testBool == negative;
+        rendi.enabled = highPhase == negative;
     }
 }
