@@ -73,8 +73,7 @@ public class DebugPostProcess : MonoBehaviour
 		// the next update.
 		if (GUI.Button (new Rect (10, 110, buttonWidth, buttonHeight), PlayerPrefsX.GetBool ("VFXEnabled") ? "VFX: ON" : "VFX: OFF")) {
 
-			bool onttoutta = !PlayerPrefsX.GetBool ("VFXEnabled");
-			PlayerPrefsX.SetBool ("VFXEnabled", onttoutta);
+			PlayerPrefsX.SetBool ("VFXEnabled", !PlayerPrefsX.GetBool ("VFXEnabled"));
 
 		}
 
@@ -85,15 +84,13 @@ public class DebugPostProcess : MonoBehaviour
 			// post process
 			if (GUI.Button (new Rect (10, 260, buttonWidth, buttonHeight), PlayerPrefsX.GetBool ("Bloom") ? "Bloom: ON" : "Bloom: OFF")) {
 
-				bool onttoutta = !PlayerPrefsX.GetBool ("Bloom");
-				PlayerPrefsX.SetBool ("Bloom", onttoutta);
+				PlayerPrefsX.SetBool ("Bloom", !PlayerPrefsX.GetBool ("Bloom"));
 
 			}
 
 			if (GUI.Button (new Rect (10, 310, buttonWidth, buttonHeight), PlayerPrefsX.GetBool ("UserLut") ? "LUT: ON" : "LUT: OFF")) {
 
-				bool onttoutta = !PlayerPrefsX.GetBool ("UserLut");
-				PlayerPrefsX.SetBool ("UserLut", onttoutta);
+				PlayerPrefsX.SetBool ("UserLut", !PlayerPrefsX.GetBool ("UserLut"));
 
 			}
 
