@@ -13,11 +13,8 @@ public class DynamicScale : MonoBehaviour
         // The size set in the inspector replaces the field default.
         origScale = me.sizeDelta;
 
-        float X = origScale.x * 1.778f;
-        float Y = origScale.y * 1.778f;
-
         // Truncates toward zero, so a 16 by 16 size becomes 28 by 28 (16 × 1.778 = 28.448).
-        altScale = new Vector2((int)X, (int)Y);
+        altScale = new Vector2((int)(origScale.x * 1.778f), (int)(origScale.y * 1.778f));
     }
 
     void Start()

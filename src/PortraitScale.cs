@@ -26,15 +26,12 @@ public class PortraitScale : MonoBehaviour {
         if (transformEnabled) {
             origScale = me.sizeDelta;
             // 1.778 is roughly 16:9; a 128x48 rect becomes 72x27 in portrait.
-            float x = origScale.x / 1.778f;
-            float y = origScale.y / 1.778f;
             // Truncating to int drops fractions, so 40pt text becomes 22pt.
-            altScale = new Vector2((int)x, (int)y);
+            altScale = new Vector2((int)(origScale.x / 1.778f), (int)(origScale.y / 1.778f));
         }
         if (textEnabled) {
             origFontSize = myText.fontSize;
-            float w = origFontSize / 1.778f;
-            altFontSize = (int)w;
+            altFontSize = (int)(origFontSize / 1.778f);
         }
     }	
 
