@@ -28,7 +28,7 @@ public class SpawnerCS : MonoBehaviour
 				for (int c = 0; c < maxCops; ++c) { //add to the enemy car pool
 
 						// Only enemyType[0] is used; the array must hold at least one prefab.
-						GameObject medium = (GameObject)Instantiate (enemyType [0]);
+						GameObject medium = Instantiate (enemyType [0]);
 						medium.SetActive (false);
 						medium.name = "ENEMY_" + c;
 						mediumCops.Add (medium);
