@@ -53,13 +53,13 @@ public class UICarMeshBrowser : MonoBehaviour {
 		}
 	}
 	
-	private void Paint(Material tmp)
+	private void Paint(Material mat)
 	{
 		// Assigning .material gives each renderer its own material instance.
 		Renderer[] children = carMeshes[current].GetComponentsInChildren<Renderer>();
 		foreach(Renderer R in children)
 		{
-			R.material = tmp;
+			R.material = mat;
 		}
 	}
 	
