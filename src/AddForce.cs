@@ -25,7 +25,7 @@ public class AddForce : MonoBehaviour
         }
         else if (rand < 0.65f)
         {
-            rb.AddTorque(myTransform.forward * midhigh[Random.Range(0, low.Length)], ForceMode.VelocityChange);
+            rb.AddTorque(myTransform.forward * midhigh[Random.Range(0, midhigh.Length)], ForceMode.VelocityChange);
         }
         else
         {
