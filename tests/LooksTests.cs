@@ -3,7 +3,7 @@ using DG.Tweening;
 using UnityEngine;
 using Xunit;
 
-// Jobs 18 to 22: movement, looks and lifetimes.
+// Movement, looks and lifetimes.
 public class LooksTests : Kit
 {
 	static Rigidbody Body(Component c)

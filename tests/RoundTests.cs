@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 5 to 17: the round and what happens in it.
+// The round and what happens in it.
 public class RoundTests : Kit
 {
 	static GameObject Cop()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 1 to 4: boot, scene loading, the scene check, kept and first-boot objects.
+// Boot, scene loading, the scene check, kept and first-boot objects.
 public class SceneTests : Kit
 {
 	static string Scene() { return SceneManager.GetActiveScene().name; }

@@ -5,8 +5,8 @@ using UnityEngine.PostProcessing;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 23 to 28: screens, settings, overlays, screenshots and post-process materials; and the car
-// records that the screens show.
+// Screens, settings, overlays, screenshots and post-process materials; and the car records that
+// the screens show.
 public class ScreenTests : Kit
 {
 	[Fact]
