@@ -23,7 +23,7 @@ public class FPSDisplay : MonoBehaviour
         style.fontSize = h * 2 / 100;
         style.normal.textColor = Color.cyan;
         float msec = deltaTime * 1000.0f;
-        // Fails if deltaTime is still zero on the first frames.
+        // Infinity while deltaTime is still zero; the division does not throw.
         float fps = 1.0f / deltaTime;
         string text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
         GUI.Label(rect, text, style);
