@@ -134,8 +134,9 @@ public class SkidmarkerCS : MonoBehaviour
         mesh.RecalculateNormals();
         mesh.uv = uvs;
         // Destroys the pooled object's previous mesh before swapping in the new one.
-        Destroy(go.GetComponent<MeshFilter>().mesh);
-        go.GetComponent<MeshFilter>().mesh = mesh;
+        var filter = go.GetComponent<MeshFilter>();
+        Destroy(filter.mesh);
+        filter.mesh = mesh;
 
         go.SetActive(true);
     }
