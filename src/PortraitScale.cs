@@ -26,11 +26,11 @@ public class PortraitScale : MonoBehaviour {
         if (transformEnabled) {
             origScale = me.sizeDelta;
             // 1.778 is roughly 16:9; a 128x48 rect becomes 72x27 in portrait.
-            // Truncating to int drops fractions, so 40pt text becomes 22pt.
             altScale = new Vector2((int)(origScale.x / 1.778f), (int)(origScale.y / 1.778f));
         }
         if (textEnabled) {
             origFontSize = myText.fontSize;
+            // Truncating to int drops fractions, so 40pt text becomes 22pt.
             altFontSize = (int)(origFontSize / 1.778f);
         }
     }	
